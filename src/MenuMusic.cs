@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class MenuMusic : MonoBehaviour {
+
+	// Use this for initialization
+	void Start () {
+		if (Statics.shouldplayaudio) {
+		}
+	}
+
+}
