@@ -7,8 +7,8 @@ public class ChangeColor : MonoBehaviour {
 		public SpriteRenderer me;
 
 		void Start () {	
-		// A random tint is chosen once; integer Range gives s from 0 to 6.
-		int s = Random.Range(0,7);
+		// A random tint is chosen once; integer Range gives s from 0 to 7.
+		int s = Random.Range(0,8);
 		switch(s) {
 		case 1:
 		me.color = new Color32( 255,133,133, 255);

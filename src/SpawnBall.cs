@@ -21,8 +21,8 @@ public class SpawnBall : MonoBehaviour {
 			void Update () {
 				// BallCount refreshes the count each physics step, so spawning stops at ten balls.
 				if (ballscounter.thereisXballs < 10 & isitgameover == false) {
-					// Integer Range excludes the max, so i runs from 0 to Spawners.Length - 2.
-					int i = Random.Range (0,Spawners.Length-1);
+					// Integer Range excludes the max, so i runs from 0 to Spawners.Length - 1.
+					int i = Random.Range (0,Spawners.Length);
 
     				
     					// If the rolled spawner is blocked, spawners 0 and 1 are tried; if all are
