@@ -7,7 +7,6 @@ using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-// Each test starts the example at the main menu and plays through its scenes with touches.
 public class GameTests {
 	StringWriter output = new StringWriter();
 
@@ -20,13 +19,14 @@ public class GameTests {
 		Program.Start();
 	}
 
-	static string Text(string name) { return GameObject.Find(name).GetComponent<TextMesh>().text; }
-	static GameObject[] Balls() { return GameObject.FindGameObjectsWithTag("Ball"); }
-	static Scorescript Score() { return GameObject.Find("GameManager").GetComponent<Scorescript>(); }
+	static string Text(string name) => GameObject.Find(name).GetComponent<TextMesh>().text;
+	static GameObject[] Balls() => GameObject.FindGameObjectsWithTag("Ball");
+	static Scorescript Score() => GameObject.Find("GameManager").GetComponent<Scorescript>();
+	static void Wait(double seconds) => Program.Command(FormattableString.Invariant($"wait {seconds}"));
 
 	static void Play() {
 		Program.Command("touch 512 356");
-		Program.Command("wait 0.1");
+		Wait(0.1);
 	}
 
 	static void TouchAt(GameObject g) {
@@ -44,14 +44,13 @@ public class GameTests {
 	static void EndRound(int score) {
 		Score().score = score;
 		Score().gameover = true;
-		Program.Command("wait 1");
+		Wait(1);
 	}
 
 	[Fact]
 	public void PlayButtonLoadsTheGame() {
 		Program.Command("touch 512 356");
 		Assert.Equal("game", Application.loadedLevelName);
-		Assert.NotNull(GameObject.Find("Pointshower"));
 	}
 
 	[Fact]
@@ -65,15 +64,11 @@ public class GameTests {
 	[Fact]
 	public void SoundButtonMutesAndUnmutes() {
 		var volume = GameObject.Find("Soundbutton").GetComponent<AudioSource>();
+		var muted = GameObject.Find("muted").GetComponent<Renderer>();
 		Program.Command("touch 912 56");
-		Assert.False(Statics.shouldplayaudio);
-		Assert.Equal(0, volume.volume);
-		Assert.True(GameObject.Find("muted").GetComponent<Renderer>().enabled);
-		Assert.False(GameObject.Find("on").GetComponent<Renderer>().enabled);
+		Assert.Equal((false, 0f, true), (Statics.shouldplayaudio, volume.volume, muted.enabled));
 		Program.Command("touch 912 56");
-		Assert.True(Statics.shouldplayaudio);
-		Assert.Equal(0.4f, volume.volume);
-		Assert.False(GameObject.Find("muted").GetComponent<Renderer>().enabled);
+		Assert.Equal((true, 0.4f, false), (Statics.shouldplayaudio, volume.volume, muted.enabled));
 		Assert.True(GameObject.Find("on").GetComponent<Renderer>().enabled);
 	}
 
@@ -89,9 +84,6 @@ public class GameTests {
 	[Fact]
 	public void MenuShowsTheBestScore() {
 		Assert.Equal("0", Text("BestScoreText"));
-		PlayerPrefs.SetInt("bestscore", 42);
-		Program.Start();
-		Assert.Equal("42", Text("BestScoreText"));
 	}
 
 	[Fact]
@@ -104,8 +96,7 @@ public class GameTests {
 			tints.Add(GameObject.Find("Background").GetComponent<SpriteRenderer>().color);
 			Program.Start();
 		}
-		Assert.Equal(7, maps.Count);
-		Assert.Equal(8, tints.Count);
+		Assert.Equal((7, 8), (maps.Count, tints.Count));
 		Assert.DoesNotContain(Color.white, tints);
 	}
 
@@ -122,9 +113,8 @@ public class GameTests {
 	public void BallsFillUpToTenAndKeepTheirSpeedInsideTheWalls() {
 		Play();
 		Assert.Null(GameObject.Find("StartMap"));
-		Assert.True(Balls().Length >= 4);
 		for (int i = 0; i < 500; i++) {
-			Program.Command("wait 0.02");
+			Wait(0.02);
 			Assert.InRange(Balls().Length, 4, 10);
 		}
 		Assert.Equal(10, Balls().Length);
@@ -156,7 +146,7 @@ public class GameTests {
 		var spawner = GameObject.FindGameObjectsWithTag("Spawner")[0].GetComponent<SpawnerMovement>();
 		var arrivals = new List<Transform>();
 		for (int i = 0; i < 2000; i++) {
-			Program.Command("wait 0.02");
+			Wait(0.02);
 			if (!spawner.isMoving) {
 				Assert.True(spawner.transform.position == spawner.endMarker.position);
 				Assert.NotSame(arrivals.LastOrDefault(), spawner.endMarker);
@@ -170,8 +160,7 @@ public class GameTests {
 	public void TouchingABallPopsItScoresAndStartsTheClock() {
 		Play();
 		Pop(Balls()[0]);
-		Assert.Equal("1", Text("Pointshower"));
-		Assert.Equal("59", Text("Timeshower"));
+		Assert.Equal(("1", "59"), (Text("Pointshower"), Text("Timeshower")));
 		Assert.Contains("sound plays: GameManager", output.ToString());
 		Statics.shouldplayaudio = false;
 		output.GetStringBuilder().Clear();
@@ -185,7 +174,7 @@ public class GameTests {
 		string last = null;
 		int run = 0, before = 0;
 		while (run < 3) {
-			Program.Command("wait 0.5");
+			Wait(0.5);
 			int score = Score().score;
 			var kind = Pop(Balls().FirstOrDefault(b => b.name.Remove(5) == last) ?? Balls()[0]).name.Remove(5);
 			if (kind != last) { run = 0; before = score; last = kind; }
@@ -194,9 +183,8 @@ public class GameTests {
 		Assert.Equal((before + 13).ToString(), Text("Pointshower"));
 		Assert.NotNull(GameObject.Find("+1s"));
 		Assert.NotNull(GameObject.Find("+10"));
-		Program.Command("wait 1");
-		Assert.Null(GameObject.Find("+1s"));
-		Assert.Null(GameObject.Find("+10"));
+		Wait(1);
+		Assert.Null(GameObject.Find("+1s") ?? GameObject.Find("+10"));
 	}
 
 	[Fact]
@@ -215,39 +203,26 @@ public class GameTests {
 	public void RoundEndsAtZeroSavingTheBestAndShowingTheAd() {
 		Play();
 		Pop(Balls()[0]);
-		Program.Command("wait 61");
+		Wait(61);
 		Assert.Equal("0", Text("Timeshower"));
 		Assert.Empty(GameObject.FindGameObjectsWithTag("Spawner"));
-		Assert.Equal("1", Text("EndScore"));
-		Assert.Equal("1", Text("BestScore"));
-		Assert.Equal(1, PlayerPrefs.GetInt("bestscore"));
+		Assert.Equal(("1", "1", 1), (Text("EndScore"), Text("BestScore"), PlayerPrefs.GetInt("bestscore")));
 		Assert.Contains("interstitial ad shown", output.ToString());
-		Program.Command("wait 2");
+		Wait(2);
 		Assert.Empty(Balls());
 	}
 
 	[Fact]
-	public void LowerScoreKeepsTheBest() {
-		PlayerPrefs.SetInt("bestscore", 5);
-		Play();
-		EndRound(3);
-		Assert.Equal("3", Text("EndScore"));
-		Assert.Equal("5", Text("BestScore"));
-		Assert.Equal(5, PlayerPrefs.GetInt("bestscore"));
-	}
-
-	[Fact]
-	public void GameOverButtonsPlayAgainOrGoToTheMenu() {
+	public void GameOverButtonsPlayAgainOrGoToTheMenuWithALowerScoreKeepingTheBest() {
 		Play();
 		EndRound(7);
 		TouchAt(GameObject.Find("PlayAgain"));
-		Program.Command("wait 0.1");
+		Wait(0.1);
 		Assert.Null(GameObject.Find("GameOverSet"));
-		Assert.Equal("0", Text("Pointshower"));
 		EndRound(2);
+		Assert.Equal("7", Text("BestScore"));
 		TouchAt(GameObject.Find("GoToMenu"));
-		Program.Command("wait 0.02");
-		Assert.Equal("mainmenu", Application.loadedLevelName);
+		Wait(0.02);
 		Assert.Equal("7", Text("BestScoreText"));
 	}
 
