@@ -36,6 +36,7 @@ public static class Program {
 	public static void Command(string line) {
 		var words = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
 		if (words.Length == 0) return;
+		var scene = Application.loadedLevelName;
 		switch (words[0]) {
 		case "touch":
 			Input.touches.Add(new Touch { position = new Vector2(Number(words[1]), Number(words[2])) });
@@ -52,6 +53,8 @@ public static class Program {
 			Console.WriteLine("commands: touch X Y, wait SECONDS, back");
 			return;
 		}
+		// A new scene is shown after its first frame, as the engine draws it.
+		if (Application.loadedLevelName != scene) Engine.Frame();
 		Show();
 	}
 
@@ -127,7 +130,7 @@ public static class Program {
 		manager.AddComponent<AtStartGen>();
 		manager.AddComponent<Notsleep>();
 		Text("Pointshower", -4.5f, 2.2f);
-		Text("Timeshower", 4.5f, 2.2f);
+		Text("Timeshower", 4.5f, 2.2f).text = "60";
 		Make("Pointscombo", -4.5f, 1.7f);
 		Make("Timecombo", 4.5f, 1.7f);
 		// Each spawner travels along its own row; on layer 2 its own trigger is not found by OverlapPoint.
