@@ -37,16 +37,16 @@ namespace UnityEngine {
 		public void AddForce(Vector2 force) { velocity += Time.step * force; }
 
 		// Moves one axis at a time and bounces off the static, solid colliders.
-		internal void Step() {
-			Move(velocity.x * Time.step, 0);
-			Move(0, velocity.y * Time.step);
+		internal void Step(List<Collider2D> solid) {
+			Move(velocity.x * Time.step, 0, solid);
+			Move(0, velocity.y * Time.step, solid);
 		}
 
-		void Move(float dx, float dy) {
+		void Move(float dx, float dy, List<Collider2D> solid) {
 			var from = transform.position;
 			var self = gameObject.GetComponent<Collider2D>();
 			transform.position = from + new Vector3(dx, dy, 0);
-			if (Engine.All<Collider2D>().Exists(w => !w.isTrigger && !w.rigidbody2D && w.Overlaps(self))) {
+			if (solid.Exists(w => w.Overlaps(self))) {
 				transform.position = from;
 				velocity = new Vector2(dx != 0 ? -velocity.x : velocity.x, dy != 0 ? -velocity.y : velocity.y);
 			}
@@ -68,8 +68,9 @@ namespace UnityEngine {
 
 		// Each fixed step: bodies move, then triggers hear what stays in them and what has left.
 		internal static void Step() {
-			foreach (var body in Engine.All<Rigidbody2D>()) body.Step();
 			var all = Engine.All<Collider2D>();
+			var solid = all.FindAll(w => !w.isTrigger && !w.rigidbody2D);
+			foreach (var body in Engine.All<Rigidbody2D>()) body.Step(solid);
 			foreach (var t in all)
 				if (t && t.isTrigger) {
 					var now = all.FindAll(o => o != t && o && t.Overlaps(o));
