@@ -4,7 +4,7 @@ public class Cameraaspect : MonoBehaviour {
 
 	void Start () {
 		// Forces a 4:3 aspect whatever the real screen shape is.
-		Camera.current.aspect = 4f/3f;
+		Camera.main.aspect = 4f/3f;
 	}
 	
 }

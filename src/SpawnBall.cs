@@ -19,6 +19,7 @@ public class SpawnBall : MonoBehaviour {
 			}
 		
 			void Update () {
+				isitgameover = ballscounter.gameObject.GetComponent<Scorescript>().gameover;
 				// BallCount refreshes the count each physics step, so spawning stops at ten balls.
 				if (ballscounter.thereisXballs < 10 & isitgameover == false) {
 					// Integer Range excludes the max, so i runs from 0 to Spawners.Length - 1.

@@ -147,7 +147,6 @@ namespace UnityEngine {
 	public class Camera : Component {
 		public float orthographicSize = 5, aspect;
 		public static Camera main => Engine.All<Camera>().FirstOrDefault();
-		public static Camera current => main;
 		float halfWidth => orthographicSize * (aspect > 0 ? aspect : (float)Screen.width / Screen.height);
 
 		public Vector3 ScreenToWorldPoint(Vector3 p) {
