@@ -15,17 +15,17 @@ public class CameraSetup : MonoBehaviour {
 			float Projecty = 512;
 			int sztucznetyle = 100;
 			
-			float PI =  Projectx / Projecty;
-			float EI = (float)Screen.width / (float)Screen.height;
+			float projectratio =  Projectx / Projecty;
+			float screenratio = (float)Screen.width / Screen.height;
 			
 			
 			// Screens at least as wide as 2:1 keep the full 512-pixel height.
-			if (EI >= PI) {
+			if (screenratio >= projectratio) {
 				Camera.main.orthographicSize= (Projecty/2) / sztucznetyle;
 			} else {
 				// Narrower screens get a taller view so the width still fits; 4:3 gives 2.56 * 1.5
 				// = 3.84.
-				float os = PI / EI;
+				float os = projectratio / screenratio;
 				Camera.main.orthographicSize= ((Projecty/2) / sztucznetyle) * os;
 			}
 			
