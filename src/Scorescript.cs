@@ -12,8 +12,8 @@ public class Scorescript : MonoBehaviour {
 
 		string lastpuffedball; 
 		int combo; 
-		int x;
-		float y;
+		int bonuspoints;
+		float bonusseconds;
 
 		public float timeleft;
 		public bool started;
@@ -64,30 +64,30 @@ public class Scorescript : MonoBehaviour {
 		float Timerstages(int cb){
 			switch(cb){
 			case 3: 
-			y = 1;
+			bonusseconds = 1;
 			Instantiate(combotime[0], timespawn.position, Quaternion.identity);
 			break;
 			case 5: 
-			y = 2;
+			bonusseconds = 2;
 			Instantiate(combotime[1], timespawn.position, Quaternion.identity);
 			break;
 			case 7: 
-			y = 5;
+			bonusseconds = 5;
 			Instantiate(combotime[2], timespawn.position, Quaternion.identity);
 			break;
 			case 10: 
-			y = 15;
+			bonusseconds = 15;
 			Instantiate(combotime[3], timespawn.position, Quaternion.identity);
 			break;
 			case 15: 
-			y = 30;
+			bonusseconds = 30;
 			Instantiate(combotime[4], timespawn.position, Quaternion.identity);
 			break;
 			default: 
-			y = 0;
+			bonusseconds = 0;
 			break;	
 			}
-			return y;
+			return bonusseconds;
 		}
 
 		/// <summary>
@@ -96,30 +96,30 @@ public class Scorescript : MonoBehaviour {
 		int Combostages(int cb){
 			switch(cb){
 			case 3: 
-			x= 10;
+			bonuspoints = 10;
 			Instantiate(combopoints[0], scorespawn.position, Quaternion.identity);
 			break;
 			case 5: 
-			x = 10;
+			bonuspoints = 10;
 			Instantiate(combopoints[0], scorespawn.position, Quaternion.identity);
 			break;
 			case 7: 
-			x = 30;
+			bonuspoints = 30;
 			Instantiate(combopoints[1], scorespawn.position, Quaternion.identity);
 			break;
 			case 10: 
-			x = 50;
+			bonuspoints = 50;
 			Instantiate(combopoints[2], scorespawn.position, Quaternion.identity);
 			break;
 			case 15: 
-			x = 100;
+			bonuspoints = 100;
 			Instantiate(combopoints[3], scorespawn.position, Quaternion.identity);
 			break;
 			default: 
-			x = 0;
+			bonuspoints = 0;
 			break;	
 			}
-			return x;
+			return bonuspoints;
 		}
 
 		public void Ballpuff(GameObject puffedball) {
