@@ -9,50 +9,50 @@ public class BallMovement : MonoBehaviour {
 		
 		void Pushmovement(){
 			// Integer overload excludes the max, so each force part is 80 to 99.
-			float i = Random.Range(80,100);
+			float forceX = Random.Range(80,100);
     
-    		float j = Random.Range(80,100);
+    		float forceY = Random.Range(80,100);
 
-    		float k = Random.Range(0,4);
+    		float signX = Random.Range(0,4);
     
-    		float l = Random.Range(0,4);
+    		float signY = Random.Range(0,4);
 
 
     
 
-    		// k of 2 or 3 gives -1, so left and right are even odds.
-    		if ( k >= 2f ){
+    		// signX of 2 or 3 gives -1, so left and right are even odds.
+    		if ( signX >= 2f ){
 
-      		k = -1f;
+      		signX = -1f;
 
     		}
 
 
     		else { 
 
-      		k = 1f;
+      		signX = 1f;
 
     		}
 
     
 
-    		// Only l = 1 flips the sign, a one-in-four chance.
-    		if ( l == 1f ){
+    		// Only signY = 1 flips the sign, a one-in-four chance.
+    		if ( signY == 1f ){
 
-      		l= -1f;
+      		signY= -1f;
 
     		}
 
 
     		else { 
 
-      		l = 1f;
+      		signY = 1f;
     		}
 
 
     
     //impulse
-    rigidbody2D.AddForce(new Vector2(i*k, j*l));
+    rigidbody2D.AddForce(new Vector2(forceX*signX, forceY*signY));
 
   		}
 
