@@ -3,7 +3,7 @@ using UnityEngine;
 public class Notsleep : MonoBehaviour {
 	void Start() {
 		// This is a global setting, so it lasts across later scenes.
-		Screen.sleepTimeout = (int) SleepTimeout.NeverSleep;
+		Screen.sleepTimeout = SleepTimeout.NeverSleep;
 	}
 
 	void Update() {
