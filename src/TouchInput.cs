@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class TouchInput : MonoBehaviour {
 	string whatlevel;	//what level are we on
-	bool endorbegin;
+	bool inmenu;
 	public GameObject whathasbeentouched;
 
 	Scorescript score;
@@ -13,12 +13,12 @@ public class TouchInput : MonoBehaviour {
 		// Only the scene named mainmenu is the menu; every other scene needs a Scorescript on this
 		// object.
 		if (whatlevel == "mainmenu") {
-			endorbegin = true;
+			inmenu = true;
 		}	else {
-			endorbegin = false;
+			inmenu = false;
 		}
 
-		if (!endorbegin) {
+		if (!inmenu) {
 			score = gameObject.GetComponent<Scorescript>();
 		}	
 	}
@@ -32,9 +32,9 @@ public class TouchInput : MonoBehaviour {
 				Touch touch = Input.GetTouch(i);
 				Vector3 worldPoint = Camera.main.ScreenToWorldPoint(touch.position);
 				Vector2 touchPos = new Vector2(worldPoint.x, worldPoint.y);
-				if ((bool)collider2D == !Physics2D.OverlapPoint(touchPos) ) {
+				if (collider2D == !Physics2D.OverlapPoint(touchPos) ) {
 					whathasbeentouched = Physics2D.OverlapPoint(touchPos).gameObject;
-					if (endorbegin ) {
+					if (inmenu ) {
 						// Acting only on Began fires a button once per tap, not every frame it is
 						// held.
 						if ( touch.phase == TouchPhase.Began) {
@@ -65,7 +65,7 @@ public class TouchInput : MonoBehaviour {
 
 
 	 			// only in game
-				if (!endorbegin && touch.phase == TouchPhase.Began) {
+				if (!inmenu && touch.phase == TouchPhase.Began) {
 					// Radius 0.3 world units gives a forgiving hit area; only colliders on the
 					// Balls layer count.
 					Collider2D ball = Physics2D.OverlapCircle(touchPos, 0.3f, 1<<LayerMask.NameToLayer("Balls"));
