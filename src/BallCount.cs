@@ -4,11 +4,8 @@ public class BallCount : MonoBehaviour {
 
 		public int thereisXballs;
 
-		Object[] supportobjects;
-
 		void FixedUpdate () {
 			// Recounted every physics step; SpawnBall reads this to keep fewer than ten balls.
-			supportobjects = GameObject.FindGameObjectsWithTag("Ball");
-    		thereisXballs=supportobjects.Length;
+    		thereisXballs=GameObject.FindGameObjectsWithTag("Ball").Length;
 		}
 }
