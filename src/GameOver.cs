@@ -23,10 +23,10 @@ public class GameOver : MonoBehaviour {
       			DestroyObject(spawnertodestroy);
     		}
 
-    		GameObject[] ballGameObjreklame = GameObject.FindGameObjectsWithTag("Ball");
-    		for (var i = 0 ; i < ballGameObjreklame.Length ; i++)
+    		GameObject[] ballstodestroy = GameObject.FindGameObjectsWithTag("Ball");
+    		for (var i = 0 ; i < ballstodestroy.Length ; i++)
     		{
-      			Destroy(ballGameObjreklame[i]);
+      			Destroy(ballstodestroy[i]);
     		}
 
     		// Cancelled first so the game-over screen is built only once.
