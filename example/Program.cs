@@ -18,9 +18,8 @@ public static class Program {
 	// Builds the prefabs, registers the scenes and opens the main menu.
 	public static void Start() {
 		LayerMask.names[8] = "Balls";
-		balls = new GameObject[7];
 		string[] kinds = { "redball", "blueball", "greenball", "yellowball", "pinkball", "whiteball", "blackball" };
-		for (int i = 0; i < 7; i++) balls[i] = Ball(kinds[i]);
+		balls = Array.ConvertAll(kinds, Ball);
 		combotime = Popups("+1s", "+2s", "+5s", "+15s", "+30s");
 		combopoints = Popups("+10", "+30", "+50", "+100");
 		for (int i = 0; i < 7; i++) Resources.Add(BounceMap(i));
