@@ -6,7 +6,7 @@ public class SpawnBall : MonoBehaviour {
 			BallCount ballscounter;
 
 			GameObject[] Spawners;
-			bool isitgameover;
+			Scorescript scoring;
 
 
 			// Use this for initialization
@@ -15,13 +15,12 @@ public class SpawnBall : MonoBehaviour {
 				ballscounter =GameObject.Find("GameManager").GetComponent<BallCount>();
 
 				Spawners = GameObject.FindGameObjectsWithTag("Spawner");
-				isitgameover = GameObject.Find("GameManager").GetComponent<Scorescript>().gameover;
+				scoring = GameObject.Find("GameManager").GetComponent<Scorescript>();
 			}
 		
 			void Update () {
-				isitgameover = ballscounter.gameObject.GetComponent<Scorescript>().gameover;
 				// BallCount refreshes the count each physics step, so spawning stops at ten balls.
-				if (ballscounter.thereisXballs < 10 & isitgameover == false) {
+				if (ballscounter.thereisXballs < 10 & scoring.gameover == false) {
 					// Integer Range excludes the max, so i runs from 0 to Spawners.Length - 1.
 					int i = Random.Range (0,Spawners.Length);
 
